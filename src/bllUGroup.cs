@@ -1,0 +1,194 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace Obsalia.BLL
+{
+    /// <summary>
+    /// 会员组业务逻辑类UGroup。
+    /// </summary>
+    public class bllUGroup
+    {
+        /// <summary>
+        /// Each instance gets its own data-access object from the factory. Every method delegates
+        /// to it.
+        /// </summary>
+        private Obsalia.IDAL.IUGroup iUGroup = Obsalia.Factory.CreateIDAL.CreateUGroupIDAL();
+        #region
+        /// <summary>
+        /// 添加或修改
+        /// </summary>
+        public int AddOrUpUGroup(Obsalia.Model.M_UGroup model, bool b)
+        {
+            // b is passed through unchanged. The data-access layer decides between add and update.
+            return iUGroup.AddOrUpUGroup(model, b);
+        }
+
+        /// <summary>
+        /// 删除会员组
+        /// </summary>
+        /// <param name="ids">会员组ID(多个:1,2,3)</param>
+        /// <param name="b">是否放入回收站</param>
+        /// <param name="isdel">true彻底删除（删除文件 限不经常使用。 否则文件会被后继文件覆盖）,false标记为已删除</param>
+        public int DelUGroup(string ids, bool b, bool isdel)
+        {
+            // ids is a comma-separated list such as "1,2,3", not validated here.
+            return iUGroup.DelUGroup(ids, b, isdel);
+        }
+
+        /// <summary>
+        /// 删除会员组
+        /// </summary>
+        /// <param name="where">条件</param>
+        /// <param name="b">是否放入回收站</param>
+        public int DelUGroup(string where, bool b)
+        {
+            // where is passed as given, with no check here.
+            return iUGroup.DelUGroup(where, b);
+        }
+
+        /// <summary>
+        /// 返回会员组参数
+        /// </summary>
+        /// <param name="id">第几个</param>
+        public Obsalia.Model.M_UGroup GetModel(int id)
+        {
+            // An id of zero or below returns null without a database call. Callers must handle
+            // null.
+            if (id < 1) return null; 
+            return iUGroup.GetModel(id);
+        }
+
+        /// <summary>
+        /// 根据Dr返回会员组,需要转换.或自己写个返回对应字段的Model
+        /// </summary>
+        public Obsalia.Model.M_UGroup SetModel(SqlDataReader dr)
+        {
+            // The reader must already be on a row. It is not advanced here.
+            return iUGroup.SetModel(dr);
+        }
+
+        /// <summary>
+        /// Maps from a DataRow that is already loaded, so no open connection is needed.
+        /// </summary>
+        public Obsalia.Model.M_UGroup SetModel(DataRow dr)
+        {
+            return iUGroup.SetModel(dr);
+        }
+
+        /// <summary>
+        /// 返回会员组列表 datardeader
+        /// </summary>
+        /// <param name="curpage">当前页码</param>
+        /// <param name="pagesize">每页数量</param>
+        /// <param name="where">条件</param>
+        /// <param name="orderid">排序ID</param>
+        /// <param name="IsDel">彻底删除或标记为删除,-1查询标记和未标记数据，1彻底删除，2已标记为删除 ，其他查询未标记数据</param>
+        public SqlDataReader GetList(int curpage, int pagesize, string where, string orderid, int IsDel)
+        {
+            // A page number of zero or less becomes 1. pagesize is not checked.
+            if (curpage <= 0) curpage = 1; 
+            // The returned SqlDataReader keeps its connection open until the caller disposes it.
+            return iUGroup.GetList(curpage, pagesize, where, orderid, IsDel);
+        }
+
+        /// <summary>
+        /// 返回会员组列表 datatable
+        /// </summary>
+        /// <param name="curpage">当前页码</param>
+        /// <param name="pagesize">每页数量</param>
+        /// <param name="where">条件</param>
+        /// <param name="orderid">排序ID</param>
+        /// <param name="IsDel">彻底删除或标记为删除,-1查询标记和未标记数据，1彻底删除，2已标记为删除 ，其他查询未标记数据</param>
+        public DataTable GetDataTable(int curpage, int pagesize, string where, string orderid, int IsDel)
+        {
+            // Clamped the same way. The DataTable is fully loaded before it returns.
+            if (curpage <= 0) curpage = 1; 
+            return iUGroup.GetDataTable(curpage, pagesize, where, orderid, IsDel);
+        }
+
+
+        /// <summary>
+        /// 返回会员组列表 datardeader
+        /// </summary>
+        /// <param name="curpage">当前页码</param>
+        /// <param name="pagesize">每页数量</param>
+        /// <param name="where">条件</param>
+        /// <param name="orderid">排序ID</param>
+        /// <param name="IsDel">彻底删除或标记为删除,-1查询标记和未标记数据，1彻底删除，2已标记为删除 ，其他查询未标记数据</param>
+        /// <param name="DescOrAsc">升序降序-1降序 1升序 </param>
+        public SqlDataReader GetList(int curpage, int pagesize, string where, string orderid, int IsDel, int DescOrAsc)
+        {
+            // Clamped as above. DescOrAsc is passed unchecked: -1 descending, 1 ascending.
+            if (curpage <= 0) curpage = 1; 
+            return iUGroup.GetList(curpage, pagesize, where, orderid, IsDel, DescOrAsc);
+        }
+
+        /// <summary>
+        /// 获取数量
+        /// </summary>
+        public int GetCount(string where)
+        {
+            // where is passed without change, including when it is empty.
+            return iUGroup.GetCount(where);
+        }
+
+        /// <summary>
+        /// 自定义修改
+        /// </summary>                                       
+        /// <param name="StrValue">修改内容</param>
+        /// <param name="ID">修改ID</param>
+        public int UpDateUGroup(List<string> StrValue, int ID)
+        {
+            // StrValue holds the new contents for this ID. Its layout is defined by the
+            // data-access layer.
+            return iUGroup.UpDateUGroup(StrValue, ID);
+        }
+
+        /// <summary>
+        /// 单个ID自定义修改
+        /// </summary>                                       
+        /// <param name="strvalue">修改内容</param> 
+        /// <param name="ziduan">修改字段</param>
+        /// <param name="id">需要修改的ID</param>
+        public int UpDateUGroup(string strvalue, string ziduan, object id)
+        {
+            // ziduan names the column. id is an object of any type.
+            return iUGroup.UpDateUGroup(strvalue, ziduan, id);
+        }
+
+        /// <summary>
+        /// 修改
+        /// </summary>
+        /// <param name="StrValue">修改内容</param>
+        /// <param name="IDs">修改ID(多个:1,2,3)</param>
+        public int UpDateUGroup(List<string> StrValue, string IDs)
+        {
+            // Applies the update to every ID in a comma-separated list.
+            return iUGroup.UpDateUGroup(StrValue, IDs);
+        }
+
+        /// <summary>
+        /// 返回当前最大ID
+        /// </summary>
+        public int GetMaxID()
+        {
+            // Only reads the maximum and reserves nothing, so concurrent callers may see the same
+            // value.
+            return iUGroup.GetMaxID();
+        }
+
+        /// <summary>
+        /// 修改后返回Value
+        /// </summary>
+        /// <param name="name">需要返回的字段名</param>
+        /// <param name="id">修改的ID</param>
+        public object GetValue(string name, int id)
+        {
+            // name is a column name passed through unchanged.
+            return iUGroup.GetValue(name, id);
+        }
+
+        #endregion
+    }
+}
