@@ -1,0 +1,17 @@
+using System;
+
+namespace Obsalia.Model
+{
+    /// <summary>
+    /// 管理员 (table Admin)
+    /// </summary>
+    public class M_Admin
+    {
+        public int ID { get; set; }
+        public string UserName { get; set; }
+        public string PassWord { get; set; }
+        public int GroupID { get; set; }
+        public DateTime AddTime { get; set; }
+        public int IsDel { get; set; }
+    }
+}
