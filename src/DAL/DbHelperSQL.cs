@@ -89,6 +89,11 @@ namespace Obsalia.DAL
             return string.IsNullOrEmpty(where) ? "" : " WHERE " + where;
         }
 
+        private static string And(string where)
+        {
+            return string.IsNullOrEmpty(where) ? "" : " AND (" + where + ")";
+        }
+
         #region 添加 修改 删除
         /// <summary>
         /// b true adds a row with ID max + 1, b false updates every column of row model's ID.
@@ -187,7 +192,7 @@ namespace Obsalia.DAL
         /// </summary>
         private TResult Page<TResult>(Func<string, object[], TResult> run, int curpage, int pagesize, string where, string orderid, int IsDel, int DescOrAsc)
         {
-            string cond = (IsDel == -1 ? "1=1" : "IsDel=@IsDel") + (string.IsNullOrEmpty(where) ? "" : " AND (" + where + ")");
+            string cond = (IsDel == -1 ? "1=1" : "IsDel=@IsDel") + And(where);
             string order = (string.IsNullOrEmpty(orderid) ? "ID" : orderid) + (DescOrAsc == 1 ? " ASC" : " DESC");
             return run("SELECT * FROM (SELECT ROW_NUMBER() OVER (ORDER BY " + order + ") AS RowNum, * FROM " + table + " WHERE " + cond
                 + ") AS p WHERE RowNum BETWEEN @Start AND @End ORDER BY RowNum",
@@ -219,8 +224,7 @@ namespace Obsalia.DAL
         /// </summary>
         public int GetCount(int ID, string where)
         {
-            string and = string.IsNullOrEmpty(where) ? "" : " AND (" + where + ")";
-            return Convert.ToInt32(GetSingle("SELECT COUNT(*) FROM " + table + " WHERE ID<>@ID" + and, "@ID", ID));
+            return Convert.ToInt32(GetSingle("SELECT COUNT(*) FROM " + table + " WHERE ID<>@ID" + And(where), "@ID", ID));
         }
 
         public int GetMaxID()
